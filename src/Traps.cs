@@ -64,6 +64,7 @@ public class Traps : MonoBehaviour {
 	{
 		// Freez Movement Player
 		if (trapNumber==1) {
+			stopMove.enabled=false;
 			textEffect.text="Freez Moving";
 				}else if(trapNumber==2)
 		{
@@ -89,6 +90,7 @@ public class Traps : MonoBehaviour {
 	void trapStop()
 	{
 		if (trapNumber==1) {
+			stopMove.enabled=true;
 			print("yes");
 				}else if(trapNumber==2)
 		{
