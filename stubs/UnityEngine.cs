@@ -76,6 +76,7 @@ namespace UnityEngine {
 			}
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
+			Engine.Wake(copy.components);
 			return copy as T;
 		}
 		public static void Destroy (Object o) { Engine.scene.Remove(o as GameObject); }
@@ -234,10 +235,7 @@ namespace UnityEngine {
 
 		public static void Step () {
 			List<MonoBehaviour> all = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-			foreach (MonoBehaviour b in all.Where(b => !b.awoken)) {
-				b.awoken = true;
-				Call(b, "Awake", null);
-			}
+			Wake(all);
 			foreach (MonoBehaviour b in all.Where(b => !b.started)) {
 				b.started = true;
 				Call(b, "Start", null);
@@ -252,6 +250,14 @@ namespace UnityEngine {
 				string level = pending;
 				pending = null;
 				Load(level);
+			}
+		}
+
+		// As the engine does, a copy wakes as it is made; the host's scene wakes on its first step.
+		internal static void Wake (IEnumerable<Component> components) {
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList()) {
+				b.awoken = true;
+				Call(b, "Awake", null);
 			}
 		}
 
