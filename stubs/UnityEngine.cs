@@ -241,7 +241,7 @@ namespace UnityEngine {
 				Call(b, "Start", null);
 			}
 			foreach (string method in new[] { "FixedUpdate", "Update" }) {
-				foreach (MonoBehaviour b in all.Where(b => b.enabled && scene.Contains(b.gameObject)).ToList()) {
+				foreach (MonoBehaviour b in all.Where(b => b.enabled && scene.Contains(b.gameObject))) {
 					Call(b, method, null);
 				}
 			}
@@ -261,12 +261,12 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static IEnumerable<SphereCollider> Colliders () {
+		internal static List<SphereCollider> Colliders () {
 			return scene.SelectMany(o => o.components.OfType<SphereCollider>()).Where(c => c.enabled).ToList();
 		}
 
 		static void Triggers () {
-			List<SphereCollider> all = Colliders().ToList();
+			List<SphereCollider> all = Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (SphereCollider a in all) {
 				foreach (SphereCollider b in all.Where(b => b != a && (a.isTrigger || b.isTrigger))) {
@@ -286,7 +286,7 @@ namespace UnityEngine {
 
 		internal static bool Call (GameObject o, string method, object arg) {
 			bool found = false;
-			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList()) {
+			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>()) {
 				found |= Call(b, method, arg);
 			}
 			return found;
