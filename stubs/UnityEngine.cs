@@ -217,13 +217,14 @@ namespace UnityEngine {
 
 		// Drops all but the kept objects and has the host build the level, if it is one.
 		public static void Load (string level) {
-			if (Array.IndexOf(levels, level) < 0) {
+			int index = Array.IndexOf(levels, level);
+			if (index < 0) {
 				Console.WriteLine("No scene " + level + ": nothing loads");
 				return;
 			}
 			scene.RemoveAll(o => !o.kept);
 			touching.Clear();
-			loadedLevel = Array.IndexOf(levels, level);
+			loadedLevel = index;
 			build(level);
 		}
 

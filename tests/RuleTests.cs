@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The rules the jobs rest on: wraps, gates, timers and the wave cycle.
@@ -8,7 +9,7 @@ public class RuleTests : SceneTest {
 	public void TheTutorialWrapsAtBothEnds () {
 		Play("send Menu tutorial", "send Menu backTutorial");
 		Assert.True(!Get<Canvas>("Step1").enabled && Get<Canvas>("Step3").enabled);
-		Assert.Equal(Get<MenuManager>("Menu").panelColor[2], Get<UnityEngine.UI.Image>("TutorialPanel").color);
+		Assert.Equal(Get<MenuManager>("Menu").panelColor[2], Get<Image>("TutorialPanel").color);
 		Play("send Menu nextTutorial");
 		Assert.True(Get<Canvas>("Step1").enabled && !Get<Canvas>("Step3").enabled);
 	}
@@ -76,7 +77,7 @@ public class RuleTests : SceneTest {
 		Assert.DoesNotContain("You Win", Said);
 		ScoreManager.score = 200;
 		Play("wait 0.04");
-		Assert.Equal("You Win", Get<UnityEngine.UI.Text>("GameOverText").text);
+		Assert.Equal("You Win", Get<Text>("GameOverText").text);
 	}
 
 	[Fact]
@@ -84,10 +85,10 @@ public class RuleTests : SceneTest {
 		Level("Time5");
 		Get<EnemyManager>("EnemyManager").enabled = false;
 		Play("wait 149");
-		Assert.Equal("Time: 3", Get<UnityEngine.UI.Text>("WaveText").text);
+		Assert.Equal("Time: 3", Get<Text>("WaveText").text);
 		Assert.DoesNotContain("You Win", Said);
 		Play("wait 1.1");
-		Assert.Equal("You Win", Get<UnityEngine.UI.Text>("GameOverText").text);
+		Assert.Equal("You Win", Get<Text>("GameOverText").text);
 	}
 
 	[Fact]
@@ -120,10 +121,10 @@ public class RuleTests : SceneTest {
 		player.position = At("Trap2");
 		Play("wait 2.9");
 		Assert.Equal(10, gun.damagePerShot);
-		Assert.Equal("Reduce Power Gun", Get<UnityEngine.UI.Text>("TrapText").text);
+		Assert.Equal("Reduce Power Gun", Get<Text>("TrapText").text);
 		Play("wait 0.2");
 		Assert.Equal(20, gun.damagePerShot);
-		Assert.Equal("", Get<UnityEngine.UI.Text>("TrapText").text);
+		Assert.Equal("", Get<Text>("TrapText").text);
 		player.position = new Vector3(0, 0, -4);
 		Play("wait 9.7");
 		player.position = At("Trap2");
