@@ -9,9 +9,9 @@ public class ShareFacebook : MonoBehaviour {
 	public string Picture = "http://download.example/do.php?img=1324";
 	public string Name = "Nightmares, Android Game";
 	/// <summary>
-	/// This field initializer reads the score when the component is created, not when sharing.
+	/// {0} stands for the score, filled in when sharing.
 	/// </summary>
-	public string Caption = "My new Score in Nightmares Game is " + ScoreManager.score + " Can u beat it?";
+	public string Caption = "My new Score in Nightmares Game is {0} Can u beat it?";
 	public string Description = "Enjoy this free game! Challenge yourself and your friends.";
 
 	public void shareButton()
@@ -20,7 +20,7 @@ public class ShareFacebook : MonoBehaviour {
 		                    "&link=" + Link +
 		                    "&picture=" + Picture +
 		                    "&name=" + SpaceHere(Name) +
-		                    "&caption=" + SpaceHere(Caption) +
+		                    "&caption=" + SpaceHere(string.Format(Caption, ScoreManager.score)) +
 		                    "&description=" + SpaceHere(Description) +
 		                    "&redirect_uri=https://facebook.com/");
 	}   

@@ -200,9 +200,10 @@ public class JobTests : SceneTest {
 	[Fact]
 	public void ShareOpensTheFeedDialog () {
 		Level();
+		ScoreManager.score = 37;
 		Play("send Share shareButton");
 		Assert.Contains("Open URL: https://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=", Said);
-		Assert.Contains("&name=Nightmares,%20Android%20Game&caption=My%20new%20Score", Said);
+		Assert.Contains("&name=Nightmares,%20Android%20Game&caption=My%20new%20Score%20in%20Nightmares%20Game%20is%2037%20Can", Said);
 	}
 
 	static bool Shown (string canvas) {
