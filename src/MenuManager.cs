@@ -159,7 +159,7 @@ public class MenuManager : MonoBehaviour {
 	}
 	public void newEvent()
 	{
-		Application.OpenURL("studio.example/?p=214");
+		Application.OpenURL("http://studio.example/?p=214");
 	}
 	public void example()
 	{

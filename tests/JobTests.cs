@@ -22,7 +22,7 @@ public class JobTests : SceneTest {
 	public void LinksOpenTheirAddresses () {
 		Play("send Menu Help_ContactUs", "send Menu facebookPage", "send Menu webSite", "send Menu newEvent");
 		Assert.EndsWith("Open URL: http://studio.example/?page_id=12\nOpen URL: http://www.facebook.com/example.studio\n" +
-			"Open URL: http://studio.example\nOpen URL: studio.example/?p=214\n", Said);
+			"Open URL: http://studio.example\nOpen URL: http://studio.example/?p=214\n", Said);
 	}
 
 	[Fact]
