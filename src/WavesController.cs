@@ -181,7 +181,8 @@ public class WavesController : MonoBehaviour {
 		}
 		else // ie timer instead of Wave
 		{
-			maxWaveSelected = maxMin;
+			// Two 30-second waves make a minute.
+			maxWaveSelected = maxMin * 2;
 			CurrentWaveText.text = waveTextChange + ": "+(noCurrentWaves-1);
 		}
 		// The limit is checked before any scaling, so the final wave changes no stats.

@@ -84,8 +84,8 @@ public class RuleTests : SceneTest {
 	public void ATimedModeIsWonAtItsLimit () {
 		Level("Time5");
 		Get<EnemyManager>("EnemyManager").enabled = false;
-		Play("wait 149");
-		Assert.Equal("Time: 3", Get<Text>("WaveText").text);
+		Play("wait 299");
+		Assert.Equal("Time: 8", Get<Text>("WaveText").text);
 		Assert.DoesNotContain("You Win", Said);
 		Play("wait 1.1");
 		Assert.Equal("You Win", Get<Text>("GameOverText").text);
