@@ -286,8 +286,8 @@ public class WavesController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Resets attack to 10 + 5·i, health to the base values and speed to 6; it indexes the first
-	/// three enemies directly.
+	/// Resets attack and health to the base values Start gives (attack 10 + 5·i past the third
+	/// enemy) and speed to 6; it indexes the first three enemies directly.
 	/// </summary>
 	public void restartPower()
 	{
@@ -295,6 +295,7 @@ public class WavesController : MonoBehaviour {
 		{
 			powerAttack[i].attackDamage = 10+(i*5);
 		}
+		powerAttack[2].attackDamage = 30;
 		powerHealth[0].startingHealth= 100;
 		powerHealth[1].startingHealth = 100;
 		powerHealth[2].startingHealth = 300;

@@ -107,7 +107,7 @@ public class RuleTests : SceneTest {
 		Play("wait 0.04");
 		Assert.Equal(new[] { 150, 150, 350 }, Healths(waves));
 		Play("send WavesController restartPower");
-		Assert.Equal(new[] { 10, 15, 20 }, Attacks(waves));
+		Assert.Equal(new[] { 10, 15, 30 }, Attacks(waves));
 		Assert.Equal(new[] { 100, 100, 300 }, Healths(waves));
 		Assert.Equal(6f, Get<PlayerMovement>("Player").speed);
 	}
