@@ -11,6 +11,7 @@ public class Traps : MonoBehaviour {
 	PlayerMovement stopMove;
 	PlayerShooting shootPower;
 	EnemyHealth[] enemyValue;
+	int[] lostScore;
 	public int trapNumber;
 	public int numberEnemy;
 	float TimeEffect;
@@ -26,6 +27,7 @@ public class Traps : MonoBehaviour {
 		trapEffect=false;
 		openTrap =true;
 		enemyValue = new EnemyHealth[numberEnemy];
+		lostScore = new int[numberEnemy];
 
 		// enemy needs at least numberEnemy entries, each with EnemyHealth.
 		for(int i =0;i<numberEnemy;i++)
@@ -76,7 +78,8 @@ public class Traps : MonoBehaviour {
 			// Reduce Monster Score
 			for(int i=0;i<numberEnemy;i++)
 			{
-			// Integer division: 15 becomes 7, and doubling later gives 14.
+			// Integer division: 15 becomes 7; the lost point is kept for trapStop.
+			lostScore[i]=enemyValue[i].scoreValue%2;
 			enemyValue[i].scoreValue=enemyValue[i].scoreValue/2;
 			}
 			textEffect.text="Reduce Monster Score";
@@ -99,7 +102,7 @@ public class Traps : MonoBehaviour {
 		{
 			for(int i=0;i<numberEnemy;i++)
 			{
-				enemyValue[i].scoreValue=enemyValue[i].scoreValue*2;
+				enemyValue[i].scoreValue=enemyValue[i].scoreValue*2+lostScore[i];
 			}
 		}
 		trapEffect=false;
