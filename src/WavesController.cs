@@ -286,8 +286,8 @@ public class WavesController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Resets attack and health to the base values Start gives (attack 10 + 5·i past the third
-	/// enemy) and speed to 6; it indexes the first three enemies directly.
+	/// Resets the first three enemies' attack and health to the values Start gives, any later
+	/// enemy's attack to 10 + 5·i, and speed to 6; it indexes the first three enemies directly.
 	/// </summary>
 	public void restartPower()
 	{
