@@ -18,10 +18,10 @@ public class AutoTarget : MonoBehaviour {
 
 	}
 
-	void OnTriggerEnter(Collider login)
+	void OnTriggerEnter(Collider other)
 	{
-		if (login.gameObject.tag == "Enemy"){
-			Vector3 relativePos = login.transform.position - player.transform.position ;
+		if (other.gameObject.tag == "Enemy"){
+			Vector3 relativePos = other.transform.position - player.transform.position ;
 		
 			Quaternion rotation = Quaternion.LookRotation(relativePos);
 			player.transform.rotation = rotation;

@@ -54,10 +54,10 @@ public class Traps : MonoBehaviour {
 				}
 	
 	}
-	void OnTriggerEnter(Collider trap)
+	void OnTriggerEnter(Collider other)
 	{
 	// Check Player Enter
-		if (trap.gameObject==player && openTrap) {
+		if (other.gameObject==player && openTrap) {
 						// Start Trap Effect
 						trapStart();
 				}
