@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class StartPoint : MonoBehaviour {
 	GameObject player;
-	PlayerMovement setPosY;
+	PlayerMovement playerMovement;
 	// Use this for initialization
 	void Start () {
 		player = GameObject.Find("Player");
-		setPosY = player.GetComponent<PlayerMovement>();
+		playerMovement = player.GetComponent<PlayerMovement>();
 
 		// Moves the object named "Player" onto this start point when the scene begins.
 		if(player.transform.position!=transform.position)

@@ -203,12 +203,12 @@ public class WavesController : MonoBehaviour {
 			// Only this branch also affects enemies already in the scene; the others change
 			// prefabs alone.
 			GameObject[] monsters = GameObject.FindGameObjectsWithTag("Enemy");
-			EnemyAttack[] monsterPower2 = new EnemyAttack[monsters.Length];
+			EnemyAttack[] monsterAttack = new EnemyAttack[monsters.Length];
 			for (int i = 0; i < monsters.Length; i++)
 			{
-				monsterPower2[i] = monsters[i].GetComponent<EnemyAttack>();
+				monsterAttack[i] = monsters[i].GetComponent<EnemyAttack>();
 				// Integer math truncates: 10→11, 15→16, 30→33, and damage under 10 gains nothing.
-				monsterPower2[i].attackDamage = monsterPower2[i].attackDamage + ((monsterPower2[i].attackDamage * 10) / 100);
+				monsterAttack[i].attackDamage = monsterAttack[i].attackDamage + ((monsterAttack[i].attackDamage * 10) / 100);
 			}
 			for (int i = 0; i< powerAttack.Length; i++)
 			{
