@@ -71,8 +71,6 @@ public class PlayerShooting : MonoBehaviour
         // Rotation follows the stick direction and only changes when both components are nonzero.
         if (playerMove.x != 0 && playerMove.z != 0)
         {
-            Vector3 relativePos = playerMove - transform.position;
-            relativePos.y = 0.0f;
             Quaternion rotation = Quaternion.LookRotation(playerMove);
             playerRigidbody.MoveRotation(rotation);
         }
